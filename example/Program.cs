@@ -12,16 +12,10 @@ Begin();
 startButton.startGame();
 
 Load("PlatformerScene1");
-GameObject ground = Make("Untagged", 0, -0.5f);
-ground.layer = 8;
-ground.GetComponent<Collider2D>().size = new Vector2(40, 1);
-GameObject player = Make("Player", 0, 0.5f);
-Rigidbody2D body = player.AddComponent<Rigidbody2D>();
-player.AddComponent<Animator>();
-AudioSource jumpSound = player.AddComponent<AudioSource>(), noJumpSound = player.AddComponent<AudioSource>();
-PlayerMovement movement = player.AddComponent<PlayerMovement>();
-movement.groundCheck = Make("Untagged", 0, -0.2f).transform;
-movement.whatIsGround = 1 << 8;
+PlayerMovement movement = MakePlayer(0.5f);
+GameObject player = movement.gameObject;
+Rigidbody2D body = movement.GetComponent<Rigidbody2D>();
+AudioSource jumpSound = movement.GetComponents<AudioSource>()[0], noJumpSound = movement.GetComponents<AudioSource>()[1];
 Make("Untagged", 0, 0).AddComponent<Main>();
 GameObject item1 = Make("Collectable", 10, 1), item2 = Make("Collectable", 12, 1);
 item1.AddComponent<CollectableScript>();
@@ -89,6 +83,23 @@ public static class Host
         g.AddComponent<Collider2D>();
         objects.Add(g);
         return g;
+    }
+
+    // A player tagged Player above ground on layer 8 whose top is at y 0: standing when y is 0.5.
+    public static PlayerMovement MakePlayer(float y)
+    {
+        GameObject ground = Make("Untagged", 0, -0.5f);
+        ground.layer = 8;
+        ground.GetComponent<Collider2D>().size = new Vector2(40, 1);
+        GameObject player = Make("Player", 0, y);
+        player.AddComponent<Rigidbody2D>();
+        player.AddComponent<Animator>();
+        player.AddComponent<AudioSource>();
+        player.AddComponent<AudioSource>();
+        PlayerMovement movement = player.AddComponent<PlayerMovement>();
+        movement.groundCheck = Make("Untagged", 0, y - 0.7f).transform;
+        movement.whatIsGround = 1 << 8;
+        return movement;
     }
 
     public static void Send(string message)

@@ -13,23 +13,6 @@ public class JobTests
         Input.axes.Clear();
     }
 
-    // A player standing on ground when y is 0.5; in the air when higher.
-    PlayerMovement Player(float y)
-    {
-        GameObject ground = Make("Untagged", 0, -0.5f);
-        ground.layer = 8;
-        ground.GetComponent<Collider2D>().size = new Vector2(20, 1);
-        GameObject player = Make("Player", 0, y);
-        player.AddComponent<Rigidbody2D>();
-        player.AddComponent<Animator>();
-        player.AddComponent<AudioSource>();
-        player.AddComponent<AudioSource>();
-        PlayerMovement movement = player.AddComponent<PlayerMovement>();
-        movement.groundCheck = new GameObject().transform;
-        movement.whatIsGround = 1 << 8;
-        return movement;
-    }
-
     static float VelocityY(PlayerMovement p) => p.GetComponent<Rigidbody2D>().velocity.y;
     static AudioSource Sound(PlayerMovement p, int index) => p.GetComponents<AudioSource>()[index];
 
@@ -43,7 +26,7 @@ public class JobTests
     [Fact]
     public void RunSetsVelocityAndAnimation()
     {
-        PlayerMovement p = Player(0.5f);
+        PlayerMovement p = MakePlayer(0.5f);
         Begin();
         Input.axes["Horizontal"] = 1;
         Frame();
@@ -55,8 +38,8 @@ public class JobTests
     [Fact]
     public void JumpOnlyFromGround()
     {
-        PlayerMovement p = Player(0.5f);
-        PlayerMovement flying = Player(3);
+        PlayerMovement p = MakePlayer(0.5f);
+        PlayerMovement flying = MakePlayer(3);
         Begin();
         Frame(true);
         Assert.Equal(14, VelocityY(p), 3);
@@ -68,7 +51,7 @@ public class JobTests
     [Fact]
     public void DoubleJumpOnlyInsideZone()
     {
-        PlayerMovement p = Player(3);
+        PlayerMovement p = MakePlayer(3);
         GameObject zone = Make("DoubleJump", 0, 3);
         Begin();
         Contact(p.gameObject, zone);
@@ -82,7 +65,7 @@ public class JobTests
     [Fact]
     public void NoJumpZoneBlocksJumpAndPlaysSound()
     {
-        PlayerMovement p = Player(0.5f);
+        PlayerMovement p = MakePlayer(0.5f);
         GameObject zone = Make("NoJump", 0, 0.5f);
         Begin();
         Contact(p.gameObject, zone);
@@ -96,7 +79,7 @@ public class JobTests
     [Fact]
     public void SwapButtonSwapsZonesBothWays()
     {
-        PlayerMovement p = Player(0.5f);
+        PlayerMovement p = MakePlayer(0.5f);
         GameObject noJump = Make("NoJump", 5, 0);
         GameObject doubleJump = Make("DoubleJump", 10, 0);
         noJump.AddComponent<SpriteRenderer>();
@@ -115,7 +98,7 @@ public class JobTests
     [Fact]
     public void DeathZoneReturnsToStart()
     {
-        PlayerMovement p = Player(0.5f);
+        PlayerMovement p = MakePlayer(0.5f);
         GameObject death = Make("Untagged", 0, -20);
         death.AddComponent<DeathScript>().player = p.gameObject;
         Begin();
