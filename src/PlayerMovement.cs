@@ -48,8 +48,7 @@ public class PlayerMovement : MonoBehaviour
         movePlayer();//this will control where he moves
     }
     /// <summary>
-    /// The flags follow the tag at the moment of entry, so a swap while standing in a zone does not
-    /// update them until exit and re-entry.
+    /// The flags follow the tag at the moment of entry; swapButton swaps them with the tags.
     /// </summary>
     public void OnTriggerEnter2D(Collider2D obj){//when these two objects touch/trigger
         if(obj.gameObject.tag == "DoubleJump"){//trying to get the other tag
@@ -60,8 +59,7 @@ public class PlayerMovement : MonoBehaviour
         }
     }
     /// <summary>
-    /// Exit compares the current tag, so after a swap the opposite flag may be cleared and the old
-    /// one can stay set.
+    /// Exit compares the current tag, which matches the flags that swapButton swapped.
     /// </summary>
     public void OnTriggerExit2D(Collider2D obj){
         if(obj.gameObject.tag == "NoJump"){//when the object leaves the game object's hitbox
@@ -93,6 +91,7 @@ foreach(GameObject objects in doubleJumpTrigger){//for every object in the doubl
      objects.GetComponent<SpriteRenderer>().color = new Color32(208, 12, 12, 100);// you have to use this line which apparently is the same as spriteRenderer.color = new Color32(R, G, B, A)
     doubleJumpTrigger = null;
 }
+  (noJump, doubleJump) = (doubleJump, noJump);//the zone you stand in changed its tag, so its flag changes too
   // Lists are found again so the next press swaps the zones back.
   doubleJumpTrigger = GameObject.FindGameObjectsWithTag("DoubleJump");
   noJumpTrigger = GameObject.FindGameObjectsWithTag("NoJump");

@@ -85,7 +85,11 @@ public class JobTests
         noJump.AddComponent<SpriteRenderer>();
         doubleJump.AddComponent<SpriteRenderer>();
         Begin();
+        Contact(p.gameObject, noJump);
         p.swapButton();
+        Contact(p.gameObject, noJump, "OnTriggerExit2D");
+        Frame(true);
+        Assert.Equal(14, VelocityY(p), 3);
         Assert.Equal("DoubleJump", noJump.tag);
         Assert.Equal((Color)new Color32(27, 206, 110, 100), noJump.GetComponent<SpriteRenderer>().color);
         Assert.Equal("NoJump", doubleJump.tag);
