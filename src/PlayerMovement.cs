@@ -102,9 +102,9 @@ foreach(GameObject objects in doubleJumpTrigger){//for every object in the doubl
         Debug.DrawLine(transform.position, lineEnd, Color.green, 1f);//this draw the line
         // A 0.7 unit ray down from the player's centre; the drawn line to groundCheck is only for
         // debugging and is not used in the test.
-        RaycastHit2D isGrounded = Physics2D.Raycast(transform.position, -Vector2.up, 0.7f, whatIsGround);//-vector.up means that the raycast is going in the down direction 
+        RaycastHit2D groundHit = Physics2D.Raycast(transform.position, -Vector2.up, 0.7f, whatIsGround);//-vector.up means that the raycast is going in the down direction 
         //when you initializing the layer masks which are in the unity you can actually use them
-        if(isGrounded.collider == null || noJump){//if the raycast is not hitting the ground or you are on a no jump area
+        if(groundHit.collider == null || noJump){//if the raycast is not hitting the ground or you are on a no jump area
             this.isGrounded = false;//then it's not grounded
         } else {
             this.isGrounded = true;//else it is grounded
