@@ -4,9 +4,9 @@ using static Host;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Application.LoadLevel("Test");
         Load("Test");
